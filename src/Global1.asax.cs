@@ -11,6 +11,11 @@ namespace KsięgaGości
         protected void Application_Start(object sender, EventArgs e)
         {
             DopiszDoRejestruZdarzeń("Aplikacja została uruchomiona"); // odnotowuj uruchomienie aplikacji
+            if (Type.GetType("Mono.Runtime") == null) ZarejestrujSkrypty(); // Mono nie ma ScriptResourceMapping
+        }
+
+        private static void ZarejestrujSkrypty()
+        {
             // Registers the script name "jquery" so ScriptManager can resolve it to these local
             // and CDN paths.
             System.Web.UI.ScriptManager.ScriptResourceMapping.AddDefinition("jquery", new System.Web.UI.ScriptResourceDefinition
