@@ -30,6 +30,7 @@ namespace KsięgaGości
         protected void Session_Start(object sender, EventArgs e)
         {
             DopiszDoRejestruZdarzeń("Start sesji, użytkownik: " + Request.UserHostAddress); // odnotowuj start sesji
+            Session["AdresIP"] = Request.UserHostAddress; // zapamiętaj adres dla Session_End, gdzie nie ma żądania
         }
 
         protected void Application_BeginRequest(object sender, EventArgs e)
@@ -45,7 +46,7 @@ namespace KsięgaGości
 
         protected void Session_End(object sender, EventArgs e)
         {
-            DopiszDoRejestruZdarzeń("Koniec sesji, użytkownik: " + Request.UserHostAddress); // odnotowuj koniec sesji
+            DopiszDoRejestruZdarzeń("Koniec sesji, użytkownik: " + Session["AdresIP"]); // odnotowuj koniec sesji
         }
 
         protected void Application_End(object sender, EventArgs e)
