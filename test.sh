@@ -6,9 +6,9 @@ dotnet build src || exit 1
 ./run.sh > run/witryna.log 2>&1 &
 witryna=$!
 trap 'kill $witryna' EXIT
-for próba in $(seq 60); do
+for proba in $(seq 60); do
     curl -sf -o /dev/null http://localhost:8080/WebForm1.aspx && break
-    if [ "$próba" = 60 ] || ! kill -0 $witryna 2>/dev/null; then
+    if [ "$proba" = 60 ] || ! kill -0 $witryna 2>/dev/null; then
         echo "Witryna nie odpowiada:"; cat run/witryna.log; exit 1
     fi
     sleep 2
