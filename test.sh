@@ -5,7 +5,7 @@ cd "$(dirname "$0")" && mkdir -p run || exit 1
 dotnet build src || exit 1
 ./run.sh > run/witryna.log 2>&1 &
 witryna=$!
-trap 'kill $witryna' EXIT
+trap 'kill $witryna 2>/dev/null' EXIT
 for proba in $(seq 60); do
     curl -sf -o /dev/null http://localhost:8080/WebForm1.aspx && break
     if [ "$proba" = 60 ] || ! kill -0 $witryna 2>/dev/null; then

@@ -115,6 +115,7 @@ namespace KsięgaGości.Testy
             usługa.DodajWpis(new BibliotekaUslug.Wpis());
             usługa.DodajWpis(new BibliotekaUslug.Wpis());
             Assert.Equal(przed + 2, usługa.PobierzLiczbęWpisów());
+            Assert.Equal(usługa.PobierzWszystkieWpisy().Length, usługa.PobierzLiczbęWpisów());
         }
     }
 
