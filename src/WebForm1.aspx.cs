@@ -47,6 +47,7 @@ namespace KsięgaGości
             }
             // wyświetl wszystkie wpisu
             Label1.Text = "Wpisy:<P>";
+            Label1.ForeColor = System.Drawing.Color.Empty; // kolor domyślny: czerwony po błędzie zostaje w stanie widoku
             // Walks backwards so the last element returned by the service is shown first; an empty
             // array leaves only the header.
             for (int i = wpisy.Length - 1; i >= 0; i--)

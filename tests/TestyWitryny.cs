@@ -143,6 +143,7 @@ namespace KsięgaGości.Testy
             strona.Otwórz();
             Assert.Contains("<span id=\"Label1\" style=\"color:Red;\">" + błąd + "</span>", strona.Wyślij(nazwaUżytkownika, treśćWpisu));
             Assert.Equal(przed, Witryna.LiczbaWpisów());
+            Assert.Contains("<span id=\"Label1\">Wpisy:", strona.Wyślij("Jan", "po błędzie")); // lista już nie na czerwono
         }
     }
 }
