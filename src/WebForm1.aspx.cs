@@ -83,9 +83,9 @@ namespace KsięgaGości
                 Label1.Text = "Błąd: brak treści wpisu"; // ustaw komunikat błędu
                 Label1.ForeColor = System.Drawing.Color.Red; // ustaw kolor czerwony
             }
-            else
+            else if (IsValid) // jeżeli pola przeszły walidatory (bez skryptów sprawdza je tylko serwer)
             {
-                // The cookie is set only when both fields are non-empty.
+                // The cookie is set only when both fields are non-empty and valid.
                 this.zapamiętajNazwęUżytkownika(nazwaUżytkownika); // zapamiętaj nazwę użytkownika
                 // utwórz nowy wpis i ustaw jego pola              
                 Wpis wpis = new Wpis

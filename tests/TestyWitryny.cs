@@ -145,5 +145,15 @@ namespace KsięgaGości.Testy
             Assert.Equal(przed, Witryna.LiczbaWpisów());
             Assert.Contains("<span id=\"Label1\">Wpisy:", strona.Wyślij("Jan", "po błędzie")); // lista już nie na czerwono
         }
+
+        [Fact]
+        public void NazwaNiezgodnaZWalidatoremNieDodajeWpisu() // przeglądarka bez skryptów
+        {
+            int przed = Witryna.LiczbaWpisów();
+            var strona = new Strona();
+            strona.Otwórz();
+            Assert.Contains("<li>Nazwa użytkownika może zawierać tylko litery, cyfry i spacje</li>", strona.Wyślij("Jan!", "treść"));
+            Assert.Equal(przed, Witryna.LiczbaWpisów());
+        }
     }
 }
